@@ -1,0 +1,86 @@
+using System;
+
+using System;
+
+[Serializable]
+public class Load : UnityEngine.MonoBehaviour
+{
+    public Load()
+    {
+    }
+
+    /// <summary>
+    /// Reads the lines in the order Save writes them. A missing file, too few lines or an
+    /// unparsable bool ends in the catch, with nothing loaded.
+    /// </summary>
+    public static void Start()
+    {
+        try
+        {
+
+            System.IO.StreamReader SR = new System.IO.StreamReader(("save.ild"));
+            string text;
+
+            text = SR.ReadToEnd();
+            SR.Close();
+
+            // Splitting on '\n' leaves a '\r' on lines ending in "\r\n"; the first line drops its
+            // last character for that reason.
+            string[] adress = text.Split(("\n"[0]));
+            string I = ((string)adress[0]);
+            I = ((string)I.Substring((int)0, ((int)(((string)I).Length - 1))));
+
+            // Save writes "Null" when no scene name was set.
+            if (I == "Null")
+            {
+
+                I = "stairs";
+            }
+
+
+
+
+            MySingleton.Instance.Name_scene = I;
+
+            MySingleton.Instance.Lantern_on = System.Boolean.Parse((string)adress[1]);
+            MySingleton.Instance.Sewers = System.Boolean.Parse((string)adress[2]);
+            MySingleton.Instance.Key1 = System.Boolean.Parse((string)adress[3]);
+            MySingleton.Instance.Key2 = System.Boolean.Parse((string)adress[4]);
+            MySingleton.Instance.Key3 = System.Boolean.Parse((string)adress[5]);
+            MySingleton.Instance.Key4 = System.Boolean.Parse((string)adress[6]);
+            MySingleton.Instance.Onstairs = System.Boolean.Parse((string)adress[7]);
+            MySingleton.Instance.Been_in_2nd_floor = System.Boolean.Parse((string)adress[8]);
+            MySingleton.Instance.Been_in_sewers = System.Boolean.Parse((string)adress[9]);
+            MySingleton.Instance.Door_already_fall = System.Boolean.Parse((string)adress[10]);
+            MySingleton.Instance.On_Stairs = System.Boolean.Parse((string)adress[11]);
+            MySingleton.Instance.Door_lock = System.Boolean.Parse((string)adress[12]);
+            MySingleton.Instance.Door_attic_open = System.Boolean.Parse((string)adress[13]);
+            MySingleton.Instance.Is_running = false;
+            MySingleton.Instance.Panic = false;
+            MySingleton.Instance.Fear_factor = 100f;
+           
+            MySingleton.Instance.Ild_third_floor = System.Boolean.Parse((string)adress[17]);
+            MySingleton.Instance.Maid_first_floor = System.Boolean.Parse((string)adress[18]);
+
+
+           
+
+            // Nothing is loaded before every field above has been parsed.
+            AutoFade.LoadLevel(I, 1f, 1, UnityEngine.Color.black);
+            return;
+        }
+
+        catch (System.Exception e)
+        {
+
+            UnityEngine.MonoBehaviour.print((object)(("The file could not be read:") + e));
+            return;
+
+        }
+
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+
+using System;
+
+// This script desactivate one male sound
+// on the attic that plays the music 
+// when the player goes there and then this
+// audio will be inactive
+
+[Serializable]
+public class activate_desactivate : UnityEngine.MonoBehaviour
+{
+    public activate_desactivate()
+    {
+    }
+
+    public virtual void Start()
+    {
+
+        new UnityEngine.WaitForSeconds((float)2);
+
+        // Turns its own object off once it starts.
+        gameObject.SetActive(false);
+
+
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -9,6 +9,11 @@ public class fear_factor : MonoBehaviour
 	/// </summary>
 	[NonSerialized]
 	public static float fear_factor_copy_s;
+	/// <summary>
+	/// The fear meter, out of max_fear_factor; the scares lower it.
+	/// </summary>
+	[NonSerialized]
+	public static float en;
 	public float fear_factor_copy;
 	public float max_fear_factor;
 	public float rechargeSpeed;

@@ -24,11 +24,11 @@ public class Load : UnityEngine.MonoBehaviour
             text = SR.ReadToEnd();
             SR.Close();
 
-            // Splitting on '\n' leaves a '\r' on lines ending in "\r\n"; the first line drops its
-            // last character for that reason.
+            // Splitting on '\n' leaves a '\r' on lines ending in "\r\n"; the first line drops it,
+            // so the scene name comes back whole with either line ending.
             string[] adress = text.Split(("\n"[0]));
             string I = ((string)adress[0]);
-            I = ((string)I.Substring((int)0, ((int)(((string)I).Length - 1))));
+            I = ((string)I.TrimEnd('\r'));
 
             // Save writes "Null" when no scene name was set.
             if (I == "Null")

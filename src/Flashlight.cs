@@ -119,6 +119,8 @@ public class Flashlight : UnityEngine.MonoBehaviour
 				// loop ends after this pass.
 				yield return new UnityEngine.WaitForSeconds(5);
 				((UnityEngine.Behaviour) guitext).enabled = false;
+				// The lantern counts as off from here, or recharge would not run.
+				turnedOn = false;
 				StartCoroutine_Auto(recharge());
 			}
 			yield return null;

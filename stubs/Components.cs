@@ -186,8 +186,6 @@ namespace UnityEngine
 
     public enum ScaleMode
     {
-        StretchToFill,
-        ScaleAndCrop,
-        ScaleToFit
+        StretchToFill
     }
 }

@@ -131,10 +131,6 @@ namespace UnityEngine
             Engine.scene.Add(this);
         }
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject gameObject { get { return this; } }
         public Transform transform { get { return GetComponent<Transform>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
@@ -214,7 +210,6 @@ namespace UnityEngine
     {
         public GameObject gameObject;
 
-        public string tag { get { return gameObject.tag; } }
         public Transform transform { get { return gameObject.transform; } }
         public Animation animation { get { return gameObject.animation; } }
         public AudioSource audio { get { return gameObject.audio; } }

@@ -16,11 +16,19 @@ public abstract class Host : IDisposable
     protected Host()
     {
         Engine.Reset();
-        typeof(MySingleton).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        NewGameState();
         fear_factor.en = 0;
         Pause.invoke = false;
         Flashlight.turnedOn = false;
         Directory.SetCurrentDirectory(dir);
+    }
+
+    /// <summary>
+    /// Drops the game's state, as quitting the game does.
+    /// </summary>
+    protected static void NewGameState()
+    {
+        typeof(MySingleton).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
     }
 
     protected static MySingleton Game { get { return MySingleton.Instance; } }

@@ -31,7 +31,7 @@ public class SaveTests : Host
         SaveHere();
         string[] lines = File.ReadAllLines("save.ild");
         Assert.Equal(19, lines.Length);
-        typeof(MySingleton).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        NewGameState();
 
         Continue();
         for (int i = 0; i < flags.Length; i++)

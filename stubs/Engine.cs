@@ -72,23 +72,28 @@ namespace UnityEngine
                     Call(mb, "Main", null);
                 }
             foreach (MonoBehaviour mb in Scripts(true))
-                if (!mb.started && Live(mb, true))
+                if (!mb.started && Live(mb))
                 {
                     mb.started = true;
                     Call(mb, "Start", null);
                 }
-            foreach (MonoBehaviour mb in Scripts(true))
-                if (Live(mb, true))
-                    Call(mb, "Update", null);
+            CallAll("Update");
             foreach (Coroutine c in coroutines.ToArray())
                 Resume(c);
-            foreach (MonoBehaviour mb in Scripts(true))
-                if (Live(mb, true))
-                    Call(mb, "LateUpdate", null);
-            foreach (MonoBehaviour mb in Scripts(true))
-                if (Live(mb, true))
-                    Call(mb, "OnGUI", null);
+            CallAll("LateUpdate");
+            CallAll("OnGUI");
             Input.EndFrame();
+        }
+
+        /// <summary>
+        /// Calls the method on every enabled script of an active object that is still live when its
+        /// turn comes.
+        /// </summary>
+        private static void CallAll(string name)
+        {
+            foreach (MonoBehaviour mb in Scripts(true))
+                if (Live(mb))
+                    Call(mb, name, null);
         }
 
         /// <summary>
@@ -128,9 +133,9 @@ namespace UnityEngine
             return list;
         }
 
-        private static bool Live(MonoBehaviour mb, bool enabledOnly)
+        private static bool Live(MonoBehaviour mb)
         {
-            return !mb.destroyed && mb.gameObject.activeSelf && (!enabledOnly || mb.enabled);
+            return !mb.destroyed && mb.gameObject.activeSelf && mb.enabled;
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace UnityEngine
             GameObject go = obj as GameObject;
             if (go != null)
             {
-                foreach (Component c in go.components.ToArray())
+                foreach (Component c in go.components)
                     c.destroyed = true;
                 go.components.Clear();
                 Engine.scene.Remove(go);
@@ -64,10 +64,8 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type)
         {
-            foreach (GameObject go in Engine.scene)
-                if (go.activeSelf && go.GetComponent(type) != null)
-                    return go.GetComponent(type);
-            return null;
+            GameObject found = Engine.scene.Find(go => go.activeSelf && go.GetComponent(type) != null);
+            return found == null ? null : found.GetComponent(type);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ public class Load : UnityEngine.MonoBehaviour
 
     /// <summary>
     /// Reads the lines in the order Save writes them. A missing file, too few lines or an
-    /// unparsable bool ends in the catch, with nothing loaded.
+    /// unparsable bool ends in the catch, with nothing loaded and Was_loading cleared.
     /// </summary>
     public static void Start()
     {
@@ -74,6 +74,7 @@ public class Load : UnityEngine.MonoBehaviour
         {
 
             UnityEngine.MonoBehaviour.print((object)(("The file could not be read:") + e));
+            MySingleton.Instance.Was_loading = false;
             return;
 
         }

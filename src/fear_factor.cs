@@ -54,10 +54,11 @@ public class fear_factor : MonoBehaviour
 		MySingleton.Instance.Fear_factor = en;
 		fear_factor_copy = en;
 		fear_factor_copy_s = en;
-		// At 0 the player faints, below 0 dies, where they stand; dead_or_not tells the two apart.
+		// At 0 the player faints, and only then is Faint set; below 0 they die. Both fall where
+		// they stand; dead_or_not tells the two apart.
 		if (en <= 0 && player_alive.activeSelf)
 		{
-			MySingleton.Instance.Faint = true;
+			MySingleton.Instance.Faint = en == 0;
 			MySingleton.Instance.Pos = player.transform.position;
 			MySingleton.Instance.Rot = player.transform.rotation;
 			player_dead.transform.position = player.transform.position;

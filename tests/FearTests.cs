@@ -166,6 +166,18 @@ public class FearTests : Host
         Assert.True(ild == null && ild.mov == null);
     }
 
+    private static void Wake()
+    {
+        wake_up_player wake = Make<wake_up_player>();
+        wake.spirit = new GameObject("spirit");
+        wake.player = Engine.Prefab("Player");
+        wake.gm = Engine.Prefab("wake_up_player");
+        wake.gm.AddComponent<Animation>().AddClip(new AnimationClip { length = 3 }, "wake_up");
+        wake.default_spawnpoint = new GameObject("spawn").transform;
+        wake.default_spawnpoint.position = new Vector3(7, 0, 7);
+        Engine.Step(0);
+    }
+
     [Fact]
     public void AtZeroThePlayerFaintsAndWakesInTheSameSceneWhereTheyStood()
     {
@@ -179,12 +191,7 @@ public class FearTests : Host
 
         Make<GUITexture>("faint").gameObject.AddComponent<fade_faint_dead>();
         Assert.Equal("stairs", Scenes.NextLevel());
-        wake_up_player wake = Make<wake_up_player>();
-        wake.spirit = new GameObject("spirit");
-        wake.player = Engine.Prefab("Player");
-        wake.gm = Engine.Prefab("wake_up_player");
-        wake.gm.AddComponent<Animation>().AddClip(new AnimationClip { length = 3 }, "wake_up");
-        Engine.Step(0);
+        Wake();
         GameObject body = GameObject.Find("wake_up_player(Clone)");
         Assert.Equal(0.2f, body.transform.position.y, 3);
         Assert.False(Game.Faint);
@@ -207,6 +214,17 @@ public class FearTests : Host
         Assert.False(File.Exists("save.ild"));
         Make<GUITexture>("dead").gameObject.AddComponent<fade_faint_dead>();
         Assert.Equal("main_menu", Scenes.NextLevel());
+
+        main_menu_mouseover item = Scenes.MenuItem("new_game", new Scenes.MenuParts());
+        item.begin = true;
+        Engine.Step(1.1f);
+        Send(item, "OnMouseUp");
+        Assert.Equal("intro_history", Scenes.NextLevel());
+        Scenes.Slides("intro_history", "a", "b", "c");
+        Assert.Equal("stairs", Scenes.NextLevel());
+        Wake();
+        Assert.Null(GameObject.Find("wake_up_player(Clone)"));
+        Assert.Equal(new Vector3(7, 0, 7), GameObject.Find("Player(Clone)").transform.position);
     }
 
     [Theory]

@@ -59,10 +59,19 @@ public class SaveTests : Host
         TextWriter console = System.Console.Out;
         StringWriter output = new StringWriter();
         System.Console.SetOut(output);
-        Continue();
+        main_menu_mouseover item = Continue();
         System.Console.SetOut(console);
         Assert.Equal(level, Scenes.NextLevel(3));
         Assert.Equal(level == "", output.ToString().Contains("The file could not be read:"));
+        if (level == "")
+        {
+            item.conti = false;
+            item.begin = true;
+            Send(item, "OnMouseUp");
+            Scenes.NextLevel();
+            SaveHere();
+            Assert.True(File.Exists("save.ild"));
+        }
     }
 
     [Theory]

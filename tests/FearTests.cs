@@ -215,13 +215,9 @@ public class FearTests : Host
         Make<GUITexture>("dead").gameObject.AddComponent<fade_faint_dead>();
         Assert.Equal("main_menu", Scenes.NextLevel());
 
-        main_menu_mouseover item = Scenes.MenuItem("new_game", new Scenes.MenuParts());
-        item.begin = true;
+        // The menu takes clicks once the fade into it is over.
         Engine.Step(1.1f);
-        Send(item, "OnMouseUp");
-        Assert.Equal("intro_history", Scenes.NextLevel());
-        Scenes.Slides("intro_history", "a", "b", "c");
-        Assert.Equal("stairs", Scenes.NextLevel());
+        NewGame();
         Wake();
         Assert.Null(GameObject.Find("wake_up_player(Clone)"));
         Assert.Equal(new Vector3(7, 0, 7), GameObject.Find("Player(Clone)").transform.position);

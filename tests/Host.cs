@@ -57,6 +57,20 @@ public abstract class Host : IDisposable
         target.gameObject.SendMessage(message, value);
     }
 
+    /// <summary>
+    /// Clicks New game on the next frame and plays the story into stairs.
+    /// </summary>
+    protected static void NewGame()
+    {
+        main_menu_mouseover item = Scenes.MenuItem("new_game", new Scenes.MenuParts());
+        item.begin = true;
+        Engine.Step(1 / 60f);
+        Send(item, "OnMouseUp");
+        Assert.Equal("intro_history", Scenes.NextLevel());
+        Scenes.Slides("intro_history", "a", "b", "c");
+        Assert.Equal("stairs", Scenes.NextLevel());
+    }
+
     protected static void Press(KeyCode key)
     {
         Input.Press(key);

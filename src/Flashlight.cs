@@ -153,26 +153,28 @@ public class Flashlight : UnityEngine.MonoBehaviour
 
 	/// <summary>
 	/// Off 0.1 s, on 0.4 s, off 0.01 s, on 0.2 s, off 0.1 s, then left lit: about 0.82 s in all.
+	/// It lights the lantern only while it is on and has energy, so a scare still running after
+	/// the light goes out leaves it out.
 	/// </summary>
 	public virtual System.Collections.IEnumerator flicker_scare()
 	{
 		((UnityEngine.Behaviour) lightSource).enabled = false;
 		((UnityEngine.Behaviour) lightSource2).enabled = false;
 		yield return new UnityEngine.WaitForSeconds(0.1f);
-		((UnityEngine.Behaviour) lightSource).enabled = true;
-		((UnityEngine.Behaviour) lightSource2).enabled = true;
+		((UnityEngine.Behaviour) lightSource).enabled = turnedOn && energy > 0;
+		((UnityEngine.Behaviour) lightSource2).enabled = turnedOn && energy > 0;
 		yield return new UnityEngine.WaitForSeconds(0.4f);
 		((UnityEngine.Behaviour) lightSource).enabled = false;
 		((UnityEngine.Behaviour) lightSource2).enabled = false;
 		yield return new UnityEngine.WaitForSeconds(0.01f);
-		((UnityEngine.Behaviour) lightSource).enabled = true;
-		((UnityEngine.Behaviour) lightSource2).enabled = true;
+		((UnityEngine.Behaviour) lightSource).enabled = turnedOn && energy > 0;
+		((UnityEngine.Behaviour) lightSource2).enabled = turnedOn && energy > 0;
 		yield return new UnityEngine.WaitForSeconds(0.2f);
 		((UnityEngine.Behaviour) lightSource).enabled = false;
 		((UnityEngine.Behaviour) lightSource2).enabled = false;
 		yield return new UnityEngine.WaitForSeconds(0.1f);
-		((UnityEngine.Behaviour) lightSource).enabled = true;
-		((UnityEngine.Behaviour) lightSource2).enabled = true;
+		((UnityEngine.Behaviour) lightSource).enabled = turnedOn && energy > 0;
+		((UnityEngine.Behaviour) lightSource2).enabled = turnedOn && energy > 0;
 		yield return new UnityEngine.WaitForSeconds(0.01f);
 	}
 

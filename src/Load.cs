@@ -58,6 +58,7 @@ public class Load : UnityEngine.MonoBehaviour
             MySingleton.Instance.Is_running = false;
             MySingleton.Instance.Panic = false;
             MySingleton.Instance.Fear_factor = 100f;
+            MySingleton.Instance.Fall_in_sewers = false;
            
             MySingleton.Instance.Ild_third_floor = System.Boolean.Parse((string)adress[17]);
             MySingleton.Instance.Maid_first_floor = System.Boolean.Parse((string)adress[18]);

@@ -14,12 +14,12 @@ public class activate_desactivate : UnityEngine.MonoBehaviour
     {
     }
 
-    public virtual void Start()
+    public virtual System.Collections.IEnumerator Start()
     {
 
-        new UnityEngine.WaitForSeconds((float)2);
+        yield return new UnityEngine.WaitForSeconds((float)2);
 
-        // Turns its own object off once it starts.
+        // Turns its own object off 2 seconds after it starts.
         gameObject.SetActive(false);
 
 

@@ -21,9 +21,10 @@ public class darkness_attenuator : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs only once, so the light is set a single time, from the time the scene has been running.
+    /// Runs every frame, so the light follows the flashlight's state and the time the game has been
+    /// running.
     /// </summary>
-    public virtual void Start()
+    public virtual void Update()
     {
 	    if (!Flashlight.turnedOn)
 	    {

@@ -7,14 +7,14 @@ public class dead_or_not : MonoBehaviour
 {
     public virtual IEnumerator Start()
     {
-	    // The attic scene deletes the save file and starts the fade to final. Execution then still
-	    // continues to the fear check below.
+	    // The attic scene deletes the save file and starts the fade to final, and nothing more.
 	    if (MySingleton.Instance.Name_scene == "attic")
 	    {
 		    Debug.Log("FINAL SCENE!!");
 		    System.IO.File.Delete("save.ild");
 		    yield return new WaitForSeconds(animation["dead"].length);
 		    AutoFade.LoadLevel("final", 5, 1, Color.black);
+		    yield break;
 	    }
 	    // A fear factor of zero or more means fainting, which keeps the save. A negative value
 	    // deletes the save and leads to the death scene.

@@ -24,9 +24,8 @@ public class desactivate_lantern : MonoBehaviour
 	    if (col.gameObject.tag == "Player")
 	    {
 		    MySingleton.Instance.Onstairs = true;
-		    // Toggles the flashlight state rather than forcing it off, then plays the toggle
-		    // animation backwards from its end.
-		    Flashlight.turnedOn = !Flashlight.turnedOn;
+		    // Sets the flashlight off, then plays the toggle animation backwards from its end.
+		    Flashlight.turnedOn = false;
 		    flashlight.animation["toggle_flashlight"].speed = -1;
 		    flashlight.animation["toggle_flashlight"].time = flashlight.animation["toggle_flashlight"].length;
 		    flashlight.animation.CrossFade("toggle_flashlight");
@@ -38,12 +37,15 @@ public class desactivate_lantern : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider that leaves clears Onstairs and destroys this trigger.
+    /// The player leaving clears Onstairs and destroys this trigger.
     /// </summary>
     public virtual void OnTriggerExit(Collider col)
     {
-	    MySingleton.Instance.Onstairs = false;
-	    Destroy(gameObject);
+	    if (col.gameObject.tag == "Player")
+	    {
+		    MySingleton.Instance.Onstairs = false;
+		    Destroy(gameObject);
+	    }
     }
 
     public virtual void Main()

@@ -14,10 +14,12 @@ public class follow_player_ild : MonoBehaviour
 	}   
 	public virtual void Update()
 	{
-		// Beyond 1.1 units the agent walks to the player; closer, it idles and pauses its audio.
+		// Beyond 1.1 units the agent walks to the player with its audio; closer, it idles and pauses
+		// its audio.
 		if(Vector3.Distance(transform.position, m_player.transform.position) >= 1.1f)
 		{
     		ild.animation.CrossFade("walk");
+			audio.UnPause();
 			GetComponent<NavMeshAgent>().destination = m_player.transform.position;
 	    }
 	    else

@@ -7,7 +7,7 @@ public class isClimbing : MonoBehaviour
 	public float cenas;
 
 	/// <summary>
-	/// Onstairs is set only when the Player-tagged collider enters.
+	/// Onstairs is set only when the Player-tagged collider enters, and cleared when it leaves.
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider col)
 	{
@@ -19,7 +19,8 @@ public class isClimbing : MonoBehaviour
 	}
 	public virtual void OnTriggerExit(Collider col)
 	{
-		MySingleton.Instance.Onstairs = false;
+		if( col.gameObject.tag == "Player" )
+			MySingleton.Instance.Onstairs = false;
 	}
 	public virtual void Main()
 	{}

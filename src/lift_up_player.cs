@@ -29,8 +29,8 @@ public class lift_up_player : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Runs the get-up sequence only once; Fall_in_sewers lives in the singleton, so later loads of
-    /// this scene skip it.
+    /// Runs the get-up sequence only once a game; Fall_in_sewers lives in the singleton, so later
+    /// loads of this scene, after a faint, skip it. New game and Continue clear it.
     /// </summary>
     public virtual System.Collections.IEnumerator Start()
     {
@@ -74,7 +74,7 @@ public class lift_up_player : UnityEngine.MonoBehaviour
             else 
             { 
                     // On later loads the rig, hat and fall sound are removed without playing; the
-                    // player is left inactive here.
+                    // player is left inactive here, as wake_up_player brings the fainted one back.
                     player.gameObject.SetActive(false);
 
                     liftup_player.gameObject.SetActive(false);

@@ -529,6 +529,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 		MySingleton.Instance.Is_running = false;
 		MySingleton.Instance.Panic = false;
 		MySingleton.Instance.Fear_factor = 100f;
+		MySingleton.Instance.Fall_in_sewers = false;
 	}
 
 	/// <summary>

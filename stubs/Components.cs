@@ -93,14 +93,24 @@ namespace UnityEngine
         /// </summary>
         public readonly List<AudioClip> oneShots = new List<AudioClip>();
 
+        private bool paused;
+
         public void Play()
         {
             isPlaying = true;
+            paused = false;
         }
 
         public void Pause()
         {
+            paused |= isPlaying;
             isPlaying = false;
+        }
+
+        public void UnPause()
+        {
+            isPlaying |= paused;
+            paused = false;
         }
 
         public void PlayOneShot(AudioClip clip)

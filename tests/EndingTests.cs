@@ -99,10 +99,8 @@ public class EndingTests : Host
 
         activate_desactivate voice = Make<activate_desactivate>();
         desativate_scream scream = Make<desativate_scream>();
-        Engine.Step(0);
-        Assert.False(voice.gameObject.activeSelf);
         Engine.Run(60);
-        Assert.True(scream.gameObject.activeSelf);
+        Assert.True(scream.gameObject.activeSelf && !voice.gameObject.activeSelf);
         Engine.Run(1.1f);
         Assert.False(scream.gameObject.activeSelf);
     }

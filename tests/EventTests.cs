@@ -62,7 +62,6 @@ public class EventTests : Host
         Send(zone, "OnTriggerExit", player);
         Assert.Equal("sewers", Game.Name_scene);
 
-        Flashlight.turnedOn = true;
         GameObject lantern = Make<Animation>("lantern", "flashlight").gameObject;
         lantern.animation.AddClip(new AnimationClip { length = 1 }, "toggle_flashlight");
         desactivate_lantern stairs = Make<desactivate_lantern>();

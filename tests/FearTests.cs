@@ -158,6 +158,9 @@ public class FearTests : Host
         ild.transform.position = new Vector3(3, 1, 3);
         Engine.Step(0);
         Assert.True(ild.ild.animation.IsPlaying("idle") && !ild.audio.isPlaying);
+        ild.transform.position = new Vector3(9, 1, 9);
+        Engine.Step(0);
+        Assert.True(ild.audio.isPlaying);
 
         Game.On_fear = true;
         fear_factor.en = 19;

@@ -8,12 +8,12 @@ public class MenuTests : Host
     public void NewGameDeletesTheSaveResetsProgressAndPlaysTheStoryIntoStairs()
     {
         File.WriteAllText("save.ild", "sewers");
-        Game.Key3 = true;
+        Game.Key3 = Game.Fall_in_sewers = true;
         Game.Fear_factor = 12;
         NewGame();
 
         Assert.False(File.Exists("save.ild"));
-        Assert.False(Game.Key3);
+        Assert.False(Game.Key3 || Game.Fall_in_sewers);
         Assert.Equal(100, Game.Fear_factor);
         Assert.InRange(Time.time, 43, 46);
     }

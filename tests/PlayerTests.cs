@@ -77,9 +77,11 @@ public class PlayerTests : Host
         Engine.Run(10);
         Assert.InRange(lantern.energy, 650, 651);
 
-        Make<darkness_attenuator>();
+        Light dark = Make<darkness_attenuator>().light;
         Engine.Step(0);
-        Assert.Equal(7, GameObject.Find("darkness_attenuator").GetComponent<Light>().range);
+        Assert.Equal(7, dark.range);
+        Press(KeyCode.F);
+        Assert.Equal(5, dark.range);
     }
 
     [Theory]
@@ -118,6 +120,15 @@ public class PlayerTests : Host
         Game.On_fear = false;
         Engine.Run(1);
         Assert.True(lantern.lightSource.enabled);
+        Game.On_fear = true;
+        Engine.Step(0.05f);
+        Press(KeyCode.F);
+        Engine.Run(1);
+        Assert.False(lantern.lightSource.enabled);
+        lantern.energy = 0.1f;
+        Press(KeyCode.F);
+        Engine.Run(1);
+        Assert.False(lantern.lightSource.enabled);
     }
 
     private Player_sounds Steps()

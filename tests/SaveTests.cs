@@ -32,11 +32,12 @@ public class SaveTests : Host
         string[] lines = File.ReadAllLines("save.ild");
         Assert.Equal(19, lines.Length);
         NewGameState();
+        Game.Fall_in_sewers = true;
 
         Continue();
         for (int i = 0; i < flags.Length; i++)
             Assert.Equal(i % 3 != 1, typeof(MySingleton).GetField(flags[i]).GetValue(Game));
-        Assert.False(Game.Is_running || Game.Panic);
+        Assert.False(Game.Is_running || Game.Panic || Game.Fall_in_sewers);
         Assert.True(Game.Was_loading);
         Assert.Equal(100, Game.Fear_factor);
         Assert.Equal("sewers", Scenes.NextLevel());

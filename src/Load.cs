@@ -1,7 +1,5 @@
 using System;
 
-using System;
-
 [Serializable]
 public class Load : UnityEngine.MonoBehaviour
 {

@@ -1,7 +1,5 @@
 using System;
 
-using System;
-
 // This script desactivate one male sound
 // on the attic that plays the music 
 // when the player goes there and then this

@@ -1,7 +1,5 @@
 using System;
 
-using System;
-
 /// <summary>
 /// When the player first enters, lowers fear_factor.en by 85; once keeps it from firing again while
 /// this object lives.

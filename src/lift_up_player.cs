@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System;
 
-using System;
-
 /*
  * This script actve the animation where
  * the player gets up

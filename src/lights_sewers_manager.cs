@@ -1,7 +1,5 @@
 using System;
 
-using System;
-
 /*
  * This script manages the lights on sewers
  */ 

@@ -1,7 +1,5 @@
 using System;
 
-using System;
-
 [Serializable]
 public class not_run_zone : UnityEngine.MonoBehaviour
 {

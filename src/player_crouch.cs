@@ -1,7 +1,5 @@
 using System;
 
-using System;
-
 /* This is the script that manages the
  * character controler so it can go down
  */ 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System;
 
-using System;
-
 /*
  * This script play the voice sounds 
  * and a crying sound that appears more to the player

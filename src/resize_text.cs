@@ -1,7 +1,5 @@
 using System;
 
-using System;
-
 [Serializable]
 public class resize_text : UnityEngine.MonoBehaviour
 {

@@ -1,7 +1,5 @@
 using System;
 
-using System;
-
 /*
  * This script play the sound of the smoke when it hits the ground
  * and enable y to shows smoke on the background

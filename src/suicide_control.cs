@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System;
 
-using System;
-
 // This script deals with the death of the man
 
 [Serializable]

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System;
 
-using System;
-
 /*
 * This script wakes up player from the dreaam where he 
 * was fainted

@@ -52,7 +52,7 @@ public class Flashlight : UnityEngine.MonoBehaviour
 		// drops them to 5 and 0.2.
 		eyes_adapt.range = 7;
 		eyes_adapt.intensity = 0.4f;
-		guitext = ((UnityEngine.GUIText) UnityEngine.Object.FindObjectOfType(typeof(UnityEngine.GUIText)));
+		guitext = (UnityEngine.GUIText) UnityEngine.Object.FindObjectOfType(typeof(UnityEngine.GUIText));
 	}
 
 	public virtual void ToggleFlashlight()
@@ -65,7 +65,7 @@ public class Flashlight : UnityEngine.MonoBehaviour
 			// A reversed clip must start at its end, or it begins at time 0 and stops at once.
 			flashlight.animation["toggle_flashlight"].time = flashlight.animation["toggle_flashlight"].length;
 			flashlight.animation.CrossFade("toggle_flashlight");
-			((UnityEngine.Component) this).audio.Play();
+			audio.Play();
 			MySingleton.Instance.Lantern_on = false;
 			eyes_adapt.range = 7;
 			eyes_adapt.intensity = 0.4f;
@@ -78,7 +78,7 @@ public class Flashlight : UnityEngine.MonoBehaviour
 			turnedOn = !turnedOn;
 			flashlight.animation["toggle_flashlight"].speed = 1.5f;
 			flashlight.animation.CrossFade("toggle_flashlight");
-			((UnityEngine.Component) this).audio.Play();
+			audio.Play();
 			MySingleton.Instance.Lantern_on = true;
 			eyes_adapt.range = 5;
 			eyes_adapt.intensity = 0.2f;
@@ -88,8 +88,8 @@ public class Flashlight : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator TurnOnAndDrainEnergy()
 	{
-		((UnityEngine.Behaviour) lightSource).enabled = true;
-		((UnityEngine.Behaviour) lightSource2).enabled = true;
+		lightSource.enabled = true;
+		lightSource2.enabled = true;
 		// At drainSpeed 1 the starting 360 energy lasts 360 seconds of light. At rechargeSpeed 50,
 		// refilling from 0 to the 650 cap takes 13 seconds.
 		while (turnedOn && energy > 0)
@@ -110,15 +110,15 @@ public class Flashlight : UnityEngine.MonoBehaviour
 				audio2.Play();
 				eyes_adapt.range = 7;
 				eyes_adapt.intensity = 0.4f;
-				((UnityEngine.Behaviour) lightSource).enabled = false;
-				((UnityEngine.Behaviour) lightSource2).enabled = false;
+				lightSource.enabled = false;
+				lightSource2.enabled = false;
 				guitext.pixelOffset = new UnityEngine.Vector2(0, - (UnityEngine.Screen.height / 2.5f));
 				guitext.text = "I need to wait to let it cool it off...";
-				((UnityEngine.Behaviour) guitext).enabled = true;
+				guitext.enabled = true;
 				// The cooldown message shows for 5 seconds. Energy stays at or below 0, so the
 				// loop ends after this pass.
 				yield return new UnityEngine.WaitForSeconds(5);
-				((UnityEngine.Behaviour) guitext).enabled = false;
+				guitext.enabled = false;
 				// The lantern counts as off from here, or recharge would not run.
 				turnedOn = false;
 				StartCoroutine_Auto(recharge());
@@ -129,8 +129,8 @@ public class Flashlight : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator recharge()
 	{
-		((UnityEngine.Behaviour) lightSource).enabled = false;
-		((UnityEngine.Behaviour) lightSource2).enabled = false;
+		lightSource.enabled = false;
+		lightSource2.enabled = false;
 		// Stops at 650 energy or as soon as the light is turned on again.
 		while (!turnedOn && energy < 650)
 		{
@@ -143,12 +143,12 @@ public class Flashlight : UnityEngine.MonoBehaviour
 	{
 		while (!(energy <= 0) && energy < 30)
 		{
-			((UnityEngine.Behaviour) ((flashflicker) ((UnityEngine.Component) lightSource).GetComponent(typeof(flashflicker)))).enabled = true;
-			((UnityEngine.Behaviour) ((flashflicker) ((UnityEngine.Component) lightSource2).GetComponent(typeof(flashflicker)))).enabled = true;
+			((flashflicker) lightSource.GetComponent(typeof(flashflicker))).enabled = true;
+			((flashflicker) lightSource2.GetComponent(typeof(flashflicker))).enabled = true;
 			yield return null;
 		}
-		((UnityEngine.Behaviour) ((flashflicker) ((UnityEngine.Component) lightSource).GetComponent(typeof(flashflicker)))).enabled = false;
-		((UnityEngine.Behaviour) ((flashflicker) ((UnityEngine.Component) lightSource2).GetComponent(typeof(flashflicker)))).enabled = false;
+		((flashflicker) lightSource.GetComponent(typeof(flashflicker))).enabled = false;
+		((flashflicker) lightSource2.GetComponent(typeof(flashflicker))).enabled = false;
 	}
 
 	/// <summary>
@@ -158,23 +158,23 @@ public class Flashlight : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator flicker_scare()
 	{
-		((UnityEngine.Behaviour) lightSource).enabled = false;
-		((UnityEngine.Behaviour) lightSource2).enabled = false;
+		lightSource.enabled = false;
+		lightSource2.enabled = false;
 		yield return new UnityEngine.WaitForSeconds(0.1f);
-		((UnityEngine.Behaviour) lightSource).enabled = turnedOn && energy > 0;
-		((UnityEngine.Behaviour) lightSource2).enabled = turnedOn && energy > 0;
+		lightSource.enabled = turnedOn && energy > 0;
+		lightSource2.enabled = turnedOn && energy > 0;
 		yield return new UnityEngine.WaitForSeconds(0.4f);
-		((UnityEngine.Behaviour) lightSource).enabled = false;
-		((UnityEngine.Behaviour) lightSource2).enabled = false;
+		lightSource.enabled = false;
+		lightSource2.enabled = false;
 		yield return new UnityEngine.WaitForSeconds(0.01f);
-		((UnityEngine.Behaviour) lightSource).enabled = turnedOn && energy > 0;
-		((UnityEngine.Behaviour) lightSource2).enabled = turnedOn && energy > 0;
+		lightSource.enabled = turnedOn && energy > 0;
+		lightSource2.enabled = turnedOn && energy > 0;
 		yield return new UnityEngine.WaitForSeconds(0.2f);
-		((UnityEngine.Behaviour) lightSource).enabled = false;
-		((UnityEngine.Behaviour) lightSource2).enabled = false;
+		lightSource.enabled = false;
+		lightSource2.enabled = false;
 		yield return new UnityEngine.WaitForSeconds(0.1f);
-		((UnityEngine.Behaviour) lightSource).enabled = turnedOn && energy > 0;
-		((UnityEngine.Behaviour) lightSource2).enabled = turnedOn && energy > 0;
+		lightSource.enabled = turnedOn && energy > 0;
+		lightSource2.enabled = turnedOn && energy > 0;
 		yield return new UnityEngine.WaitForSeconds(0.01f);
 	}
 

@@ -16,7 +16,7 @@ public class Load : UnityEngine.MonoBehaviour
         try
         {
 
-            System.IO.StreamReader SR = new System.IO.StreamReader(("save.ild"));
+            System.IO.StreamReader SR = new System.IO.StreamReader("save.ild");
             string text;
 
             text = SR.ReadToEnd();
@@ -24,9 +24,9 @@ public class Load : UnityEngine.MonoBehaviour
 
             // Splitting on '\n' leaves a '\r' on lines ending in "\r\n"; the first line drops it,
             // so the scene name comes back whole with either line ending.
-            string[] adress = text.Split(("\n"[0]));
-            string I = ((string)adress[0]);
-            I = ((string)I.TrimEnd('\r'));
+            string[] adress = text.Split('\n');
+            string I = adress[0];
+            I = I.TrimEnd('\r');
 
             // Save writes "Null" when no scene name was set.
             if (I == "Null")
@@ -40,26 +40,26 @@ public class Load : UnityEngine.MonoBehaviour
 
             MySingleton.Instance.Name_scene = I;
 
-            MySingleton.Instance.Lantern_on = System.Boolean.Parse((string)adress[1]);
-            MySingleton.Instance.Sewers = System.Boolean.Parse((string)adress[2]);
-            MySingleton.Instance.Key1 = System.Boolean.Parse((string)adress[3]);
-            MySingleton.Instance.Key2 = System.Boolean.Parse((string)adress[4]);
-            MySingleton.Instance.Key3 = System.Boolean.Parse((string)adress[5]);
-            MySingleton.Instance.Key4 = System.Boolean.Parse((string)adress[6]);
-            MySingleton.Instance.Onstairs = System.Boolean.Parse((string)adress[7]);
-            MySingleton.Instance.Been_in_2nd_floor = System.Boolean.Parse((string)adress[8]);
-            MySingleton.Instance.Been_in_sewers = System.Boolean.Parse((string)adress[9]);
-            MySingleton.Instance.Door_already_fall = System.Boolean.Parse((string)adress[10]);
-            MySingleton.Instance.On_Stairs = System.Boolean.Parse((string)adress[11]);
-            MySingleton.Instance.Door_lock = System.Boolean.Parse((string)adress[12]);
-            MySingleton.Instance.Door_attic_open = System.Boolean.Parse((string)adress[13]);
+            MySingleton.Instance.Lantern_on = System.Boolean.Parse(adress[1]);
+            MySingleton.Instance.Sewers = System.Boolean.Parse(adress[2]);
+            MySingleton.Instance.Key1 = System.Boolean.Parse(adress[3]);
+            MySingleton.Instance.Key2 = System.Boolean.Parse(adress[4]);
+            MySingleton.Instance.Key3 = System.Boolean.Parse(adress[5]);
+            MySingleton.Instance.Key4 = System.Boolean.Parse(adress[6]);
+            MySingleton.Instance.Onstairs = System.Boolean.Parse(adress[7]);
+            MySingleton.Instance.Been_in_2nd_floor = System.Boolean.Parse(adress[8]);
+            MySingleton.Instance.Been_in_sewers = System.Boolean.Parse(adress[9]);
+            MySingleton.Instance.Door_already_fall = System.Boolean.Parse(adress[10]);
+            MySingleton.Instance.On_Stairs = System.Boolean.Parse(adress[11]);
+            MySingleton.Instance.Door_lock = System.Boolean.Parse(adress[12]);
+            MySingleton.Instance.Door_attic_open = System.Boolean.Parse(adress[13]);
             MySingleton.Instance.Is_running = false;
             MySingleton.Instance.Panic = false;
             MySingleton.Instance.Fear_factor = 100f;
             MySingleton.Instance.Fall_in_sewers = false;
            
-            MySingleton.Instance.Ild_third_floor = System.Boolean.Parse((string)adress[17]);
-            MySingleton.Instance.Maid_first_floor = System.Boolean.Parse((string)adress[18]);
+            MySingleton.Instance.Ild_third_floor = System.Boolean.Parse(adress[17]);
+            MySingleton.Instance.Maid_first_floor = System.Boolean.Parse(adress[18]);
 
 
            
@@ -72,7 +72,7 @@ public class Load : UnityEngine.MonoBehaviour
         catch (System.Exception e)
         {
 
-            UnityEngine.MonoBehaviour.print((object)(("The file could not be read:") + e));
+            UnityEngine.MonoBehaviour.print("The file could not be read:" + e);
             MySingleton.Instance.Was_loading = false;
             return;
 

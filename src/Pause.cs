@@ -59,7 +59,7 @@ public partial class Pause : UnityEngine.MonoBehaviour
         }
 
 
-        if (UnityEngine.Input.GetKeyDown((UnityEngine.KeyCode)((int)UnityEngine.KeyCode.Escape)) || UnityEngine.Input.GetKeyDown((UnityEngine.KeyCode)((int)UnityEngine.KeyCode.P)) || Pause.invoke)
+        if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape) || UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.P) || Pause.invoke)
         {
             // Cleared first so one request toggles only once.
             invoke = false;

@@ -19,14 +19,14 @@ public class Save : UnityEngine.MonoBehaviour
             try
             {
                 // File.Delete does not throw when the file is missing.
-                System.IO.File.Delete(("save.ild"));
-                System.IO.StreamWriter S = new System.IO.StreamWriter(("save.ild"));
+                System.IO.File.Delete("save.ild");
+                System.IO.StreamWriter S = new System.IO.StreamWriter("save.ild");
 
                 // "Null" stands for an unset scene name; Load turns it into "stairs".
-                if (MySingleton.Instance.Name_scene == (string)null)
+                if (MySingleton.Instance.Name_scene == null)
                 {
 
-                    S.WriteLine(("Null"));
+                    S.WriteLine("Null");
                 }
                 else S.WriteLine(MySingleton.Instance.Name_scene);
 
@@ -56,14 +56,14 @@ public class Save : UnityEngine.MonoBehaviour
 
                 S.Flush();
                 S.Close();
-                UnityEngine.Debug.Log(("Saved..."));
+                UnityEngine.Debug.Log("Saved...");
                 return;
             }
 
             catch (System.Exception)
             {
 
-                UnityEngine.MonoBehaviour.print((object)"The file could not be saved:");
+                UnityEngine.MonoBehaviour.print("The file could not be saved:");
                 return;
             }
         }
@@ -71,7 +71,7 @@ public class Save : UnityEngine.MonoBehaviour
         else
         {
             MySingleton.Instance.Was_loading = false;
-            UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
 
 

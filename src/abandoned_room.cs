@@ -23,7 +23,7 @@ public class abandoned_room : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator OnTriggerStay(UnityEngine.Collider col)
 	{
 		bool has_key = true;
-		if (((UnityEngine.Collider) col).gameObject.tag == "Player" && MySingleton.Instance.Key3 == has_key && !MySingleton.Instance.Maid_first_floor)
+		if (col.gameObject.tag == "Player" && MySingleton.Instance.Key3 == has_key && !MySingleton.Instance.Maid_first_floor)
 		{
 			// The flag is set before any wait, so trigger stays during the scare cannot start it
 			// again.
@@ -41,7 +41,7 @@ public class abandoned_room : UnityEngine.MonoBehaviour
 			yield return new UnityEngine.WaitForSeconds(3);
 			movement.SetActive(false);
 			MySingleton.Instance.On_fear = false;
-			UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 

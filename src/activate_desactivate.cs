@@ -15,7 +15,7 @@ public class activate_desactivate : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator Start()
     {
 
-        yield return new UnityEngine.WaitForSeconds((float)2);
+        yield return new UnityEngine.WaitForSeconds(2);
 
         // Turns its own object off 2 seconds after it starts.
         gameObject.SetActive(false);

@@ -23,7 +23,7 @@ public class jumpscare_fear : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider col)
     {
-        if (((UnityEngine.Component)col).gameObject.tag == "Player" && !once)
+        if (col.gameObject.tag == "Player" && !once)
         {
             once = true;
 

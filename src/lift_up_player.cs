@@ -52,21 +52,21 @@ public class lift_up_player : UnityEngine.MonoBehaviour
 
                     // After 2.1 seconds the hat on the ground is removed and the one in hand
                     // appears.
-                    yield return (object)new UnityEngine.WaitForSeconds(2.1000000238418579f);
+                    yield return new UnityEngine.WaitForSeconds(2.1f);
 
-                    UnityEngine.Object.Destroy((UnityEngine.Object)this.hat);
+                    UnityEngine.Object.Destroy(this.hat);
 
                     hat_hand.gameObject.SetActive(true);
 
                     // The length is the clip's length at speed 1, counted from after the 2.1
                     // second wait.
-                    yield return (object)new UnityEngine.WaitForSeconds(this.liftup_player.animation["lift_up"].length + 0.1f);
+                    yield return new UnityEngine.WaitForSeconds(this.liftup_player.animation["lift_up"].length + 0.1f);
 
                     liftup_player.gameObject.SetActive(false);
                     player.gameObject.SetActive(true);
                     
-                    UnityEngine.Object.Destroy((UnityEngine.Object)this.liftup_player);
-                    UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+                    UnityEngine.Object.Destroy(this.liftup_player);
+                    UnityEngine.Object.Destroy(this.gameObject);
             }
 
             else 
@@ -77,12 +77,12 @@ public class lift_up_player : UnityEngine.MonoBehaviour
 
                     liftup_player.gameObject.SetActive(false);
 
-                    UnityEngine.Object.Destroy((UnityEngine.Object)this.hat);
+                    UnityEngine.Object.Destroy(this.hat);
 
                     sound_fall.SetActive(false);
 
-                    UnityEngine.Object.Destroy((UnityEngine.Object)this.liftup_player);
-                    UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+                    UnityEngine.Object.Destroy(this.liftup_player);
+                    UnityEngine.Object.Destroy(this.gameObject);
             
             
             

@@ -49,7 +49,7 @@ public class lights_sewers_manager : UnityEngine.MonoBehaviour
     public virtual void OnTriggerEnter(UnityEngine.Collider col)
     {
         // The tag check guards the whole if/else below.
-        if (((UnityEngine.Component)col).gameObject.tag == "Player")
+        if (col.gameObject.tag == "Player")
 
             if (group1.active)
             {

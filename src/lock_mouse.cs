@@ -17,7 +17,7 @@ public class lock_mouse : UnityEngine.MonoBehaviour
     {
 
 
-        UnityEngine.Screen.lockCursor = (bool)this.lockCursor;
+        UnityEngine.Screen.lockCursor = this.lockCursor;
 
     }
 

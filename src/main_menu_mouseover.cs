@@ -81,7 +81,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 			theReader.Close();
 			// Splits on '\n' only. A trailing '\r' is still accepted, because bool.Parse and
 			// int.Parse ignore surrounding whitespace.
-			string[] rightResult = read.Split(new [] {"\n"[0]} as char[]);
+			string[] rightResult = read.Split('\n');
 			UnityEngine.Debug.Log(rightResult[0]);
 			MySingleton.Instance.Full_screen = bool.Parse(rightResult[0]);
 			UnityEngine.Debug.Log(rightResult[1]);
@@ -184,13 +184,13 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.Component) this).audio.Play();
-		((UnityEngine.Component) this).renderer.material.color = UnityEngine.Color.red;
+		audio.Play();
+		renderer.material.color = UnityEngine.Color.red;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.Component) this).renderer.material.color = UnityEngine.Color.white;
+		renderer.material.color = UnityEngine.Color.white;
 	}
 
 	public virtual void OnMouseUp()
@@ -219,22 +219,22 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 		{
 			audio2.Play();
 			menu2.SetActive(true);
-			((UnityEngine.Component) camera1).animation["camera_anim_menu"].speed = 1;
-			((UnityEngine.Component) camera1).animation.Play("camera_anim_menu");
+			camera1.animation["camera_anim_menu"].speed = 1;
+			camera1.animation.Play("camera_anim_menu");
 		}
 		if (credits)
 		{
 			audio2.Play();
 			menu3.SetActive(true);
-			((UnityEngine.Component) camera1).animation["camera_anim_menu2"].speed = 1;
-			((UnityEngine.Component) camera1).animation.Play("camera_anim_menu2");
+			camera1.animation["camera_anim_menu2"].speed = 1;
+			camera1.animation.Play("camera_anim_menu2");
 		}
 		if (back1)
 		{
 			audio2.Play();
-			((UnityEngine.Component) camera1).animation["camera_anim_menu"].speed = -1;
-			((UnityEngine.Component) camera1).animation["camera_anim_menu"].time = ((UnityEngine.Component) camera1).animation["camera_anim_menu"].length;
-			((UnityEngine.Component) camera1).animation.Play("camera_anim_menu");
+			camera1.animation["camera_anim_menu"].speed = -1;
+			camera1.animation["camera_anim_menu"].time = camera1.animation["camera_anim_menu"].length;
+			camera1.animation.Play("camera_anim_menu");
 			menu2.SetActive(false);
 			try
 			{
@@ -257,9 +257,9 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 		if (back2)
 		{
 			audio2.Play();
-			((UnityEngine.Component) camera1).animation["camera_anim_menu2"].speed = -1;
-			((UnityEngine.Component) camera1).animation["camera_anim_menu2"].time = ((UnityEngine.Component) camera1).animation["camera_anim_menu2"].length;
-			((UnityEngine.Component) camera1).animation.Play("camera_anim_menu2");
+			camera1.animation["camera_anim_menu2"].speed = -1;
+			camera1.animation["camera_anim_menu2"].time = camera1.animation["camera_anim_menu2"].length;
+			camera1.animation.Play("camera_anim_menu2");
 			menu3.SetActive(false);
 		}
 		if (full_screen_left || full_screen_right)
@@ -537,7 +537,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual bool convert(object a)
 	{
-		return Boo.Lang.Runtime.RuntimeServices.EqualityOperator(a, "True") ? true : false;
+		return Boo.Lang.Runtime.RuntimeServices.EqualityOperator(a, "True");
 	}
 
 	public virtual void Main()

@@ -10,7 +10,7 @@ public class not_run_zone : UnityEngine.MonoBehaviour
     public virtual void OnTriggerStay(UnityEngine.Collider col)
     {
         // While the player stays here and is not in fear, the saved scene name becomes "dummy".
-        if (((UnityEngine.Component)col).gameObject.tag == "Player" && !MySingleton.Instance.On_fear)
+        if (col.gameObject.tag == "Player" && !MySingleton.Instance.On_fear)
             MySingleton.Instance.Name_scene = "dummy";
     }
 

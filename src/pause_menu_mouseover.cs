@@ -9,13 +9,13 @@ public class pause_menu_mouseover : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseEnter()
 	{
-		((UnityEngine.Component) this).audio.Play();
-		((UnityEngine.Component) this).renderer.material.color = UnityEngine.Color.red;
+		audio.Play();
+		renderer.material.color = UnityEngine.Color.red;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		((UnityEngine.Component) this).renderer.material.color = UnityEngine.Color.white;
+		renderer.material.color = UnityEngine.Color.white;
 	}
 
 	public virtual void OnMouseUp()

@@ -20,7 +20,7 @@ public class pickup_revolver : UnityEngine.MonoBehaviour
         {
 
             revolver.SetActive(false);
-            UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 
@@ -28,13 +28,13 @@ public class pickup_revolver : UnityEngine.MonoBehaviour
     // The guitext message now says "press E" 
     public virtual void OnTriggerStay(UnityEngine.Collider col)
     {
-        if (((UnityEngine.Component)col).gameObject.tag == "Player")
+        if (col.gameObject.tag == "Player")
         {
             guitext.enabled = true;
             // Puts the prompt below the center by a fraction of the screen height: 1080 pixels
             // gives -432.
-            guitext.pixelOffset = new UnityEngine.Vector2((float)0, -((float)UnityEngine.Screen.height / 2.5f));
-            guitext.text = ("Press \'E\' to pickup the revolver.");
+            guitext.pixelOffset = new UnityEngine.Vector2(0, -(UnityEngine.Screen.height / 2.5f));
+            guitext.text = "Press 'E' to pickup the revolver.";
 
 
 
@@ -43,7 +43,7 @@ public class pickup_revolver : UnityEngine.MonoBehaviour
             // the SFX plays and the revolver
             // is hidden
 
-            if (UnityEngine.Input.GetKeyDown((UnityEngine.KeyCode)((int)UnityEngine.KeyCode.E)))
+            if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.E))
             {
                 // The flag goes to the singleton so Start can skip the pickup after a reload.
                 MySingleton.Instance.Pickup_revolver = true;
@@ -66,7 +66,7 @@ public class pickup_revolver : UnityEngine.MonoBehaviour
 
         // The trigger stays until the revolver is taken, then goes as the player walks out.
         if (MySingleton.Instance.Pickup_revolver)
-        UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+        UnityEngine.Object.Destroy(this.gameObject);
 	}
 
     public virtual void Main()

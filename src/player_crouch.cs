@@ -21,9 +21,9 @@ public class player_crouch : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.chMotor = (CharacterMotor)((UnityEngine.Component)this).GetComponent(typeof(CharacterMotor));
+        this.chMotor = (CharacterMotor)GetComponent(typeof(CharacterMotor));
         this.tr = this.transform;
-        this.ch = (UnityEngine.CharacterController)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.CharacterController));
+        this.ch = (UnityEngine.CharacterController)GetComponent(typeof(UnityEngine.CharacterController));
         // The standing height is taken once here; crouching aims for 30% of it.
         this.height = this.ch.height;
     }
@@ -32,17 +32,17 @@ public class player_crouch : UnityEngine.MonoBehaviour
     {
         float newHeight = this.height;
 
-        if (UnityEngine.Input.GetButton(("Crouch")))
+        if (UnityEngine.Input.GetButton("Crouch"))
         {
-            newHeight = (float)((float)0.30000001192092896f * this.height);
+            newHeight = 0.3f * this.height;
         }
 
         float oldHeight = this.ch.height;
         // Each frame moves 5*deltaTime of the remaining gap; at 60 fps about 8% per frame.
-        this.ch.height = (float)UnityEngine.Mathf.Lerp((float)this.ch.height, (float)newHeight, (float)((float)5 * UnityEngine.Time.deltaTime));
+        this.ch.height = UnityEngine.Mathf.Lerp(this.ch.height, newHeight, 5 * UnityEngine.Time.deltaTime);
         // Moves the body by half the height change so its bottom stays in place: shrinking by 0.2
         // lowers y by 0.1.
-        float adjust = (float)this.tr.position.y + ((float)this.ch.height - (float)oldHeight) / 2;
+        float adjust = this.tr.position.y + (this.ch.height - oldHeight) / 2;
         UnityEngine.Vector3 position = this.tr.position;
         position.y = adjust;
         this.tr.position = position;

@@ -26,12 +26,12 @@ public class random_sounds : UnityEngine.MonoBehaviour
             
             // The int overload of Range excludes the maximum, so each wait is 15 to 34 seconds and
             // clips start 30 to 68 seconds apart.
-            yield return (object)new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(15, 35));
+            yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(15, 35));
 
             this.audio.clip = sounds[UnityEngine.Random.Range(0, sounds.Length)];
 
             // Only these two clip names lower fear_factor.en, by 20 each time.
-            if (this.audio.clip.name == (string)"113364__silversatyr__cry" || this.audio.clip.name == (string)"prissy")
+            if (this.audio.clip.name == "113364__silversatyr__cry" || this.audio.clip.name == "prissy")
             {
 
                 fear_factor.en -=20f;
@@ -43,7 +43,7 @@ public class random_sounds : UnityEngine.MonoBehaviour
             this.audio.Play();
 
 
-            yield return (object)new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(15, 35));
+            yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(15, 35));
         }
 
     }

@@ -17,14 +17,14 @@ public class resize_text : UnityEngine.MonoBehaviour
     {
 
         // Locks the cursor while the full-screen texture is shown.
-        UnityEngine.Screen.lockCursor = (bool)this.lockCursor;
+        UnityEngine.Screen.lockCursor = this.lockCursor;
 
     }
 
     public virtual void OnGUI()
     {
         // Stretches the texture over the whole screen on every GUI pass, with alpha blending.
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), (UnityEngine.Texture)text, (UnityEngine.ScaleMode)((int)UnityEngine.ScaleMode.StretchToFill), true);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), text, UnityEngine.ScaleMode.StretchToFill, true);
 
 
     }

@@ -21,7 +21,7 @@ public class smoke_sound_fall : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(UnityEngine.Collider col)
     {
-        if (((UnityEngine.Component)col).gameObject.tag == "Player")
+        if (col.gameObject.tag == "Player")
         {
             door.SetActive(false);
             sparks.SetActive(true);

@@ -22,7 +22,7 @@ public class suicide_control : UnityEngine.MonoBehaviour
     public suicide_control()
     {
         // The choice window lasts 8 one-second steps.
-        this.timer = (float)8;
+        this.timer = 8;
     }
 
     // Plays only the undead man stages 1 and 2
@@ -35,7 +35,7 @@ public class suicide_control : UnityEngine.MonoBehaviour
         suicide.animation.CrossFade("suicide");
 
         // Plays the undead man stage 1 
-        yield return (object)new UnityEngine.WaitForSeconds(suicide.animation["suicide"].length + 2);
+        yield return new UnityEngine.WaitForSeconds(suicide.animation["suicide"].length + 2);
 
         // Plays the undead man stage 2 
         suicide.animation["hold"].speed = 0.3f;
@@ -44,13 +44,13 @@ public class suicide_control : UnityEngine.MonoBehaviour
         // E only works from here until the countdown ends.
         can_shoot = true;
         guitext.enabled = true;
-        guitext.pixelOffset = new UnityEngine.Vector2((float)0, -((float)UnityEngine.Screen.height / 2.5f));
-        guitext.text = ("Press \'E\' to choose.");
-        while (this.timer > (float)0)
+        guitext.pixelOffset = new UnityEngine.Vector2(0, -(UnityEngine.Screen.height / 2.5f));
+        guitext.text = "Press 'E' to choose.";
+        while (this.timer > 0)
         {
-            yield return (object)new UnityEngine.WaitForSeconds((float)1);
+            yield return new UnityEngine.WaitForSeconds(1);
 
-            this.timer -= (int)1;
+            this.timer -= 1;
         }
 
 
@@ -65,7 +65,7 @@ public class suicide_control : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         // once keeps a second press from restarting the kill animation and the load.
-        if (UnityEngine.Input.GetKeyDown((UnityEngine.KeyCode)((int)UnityEngine.KeyCode.E)) && can_shoot && !once)
+        if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.E) && can_shoot && !once)
         {
 
             

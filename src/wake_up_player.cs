@@ -50,9 +50,9 @@ public class wake_up_player : UnityEngine.MonoBehaviour
 
             // The wake-up rig sits 0.8 lower and turned -90 degrees about its own Y axis from the
             // saved pose.
-            wake_pos = wake_pos - new UnityEngine.Vector3((float)0, (float)0.8f, (float)0);
-            wake_rot = wake_rot * UnityEngine.Quaternion.Euler((float)0, (float)(-(float)90), (float)(0));
-            UnityEngine.Object.Instantiate((UnityEngine.Object)gm.transform, wake_pos, wake_rot);
+            wake_pos = wake_pos - new UnityEngine.Vector3(0, 0.8f, 0);
+            wake_rot = wake_rot * UnityEngine.Quaternion.Euler(0, -90, 0);
+            UnityEngine.Object.Instantiate(gm.transform, wake_pos, wake_rot);
 
             // Waking up always leaves the lantern off.
             if (MySingleton.Instance.Lantern_on == yes)
@@ -61,13 +61,13 @@ public class wake_up_player : UnityEngine.MonoBehaviour
                 MySingleton.Instance.Lantern_on = false;
             }
 
-            yield return (object)new UnityEngine.WaitForSeconds(gm.animation["wake_up"].length);
+            yield return new UnityEngine.WaitForSeconds(gm.animation["wake_up"].length);
 
             // Instantiate appends "(Clone)" to the name, so this finds the rig only if gm is named
             // wake_up_player.
-            UnityEngine.Object.Destroy((UnityEngine.Object)UnityEngine.GameObject.Find("wake_up_player(Clone)"));
+            UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("wake_up_player(Clone)"));
             // The player appears at the saved pose only after the wake-up clip ends.
-            UnityEngine.Object.Instantiate((UnityEngine.Object)player.transform, pos, rot);
+            UnityEngine.Object.Instantiate(player.transform, pos, rot);
 
         }
 
@@ -77,12 +77,12 @@ public class wake_up_player : UnityEngine.MonoBehaviour
 
             // Outside the sewers the player spawns at the default point; in the sewers no player
             // is spawned here.
-            if (MySingleton.Instance.Name_scene != (string)"sewers")
+            if (MySingleton.Instance.Name_scene != "sewers")
             {
-                UnityEngine.Object.Instantiate((UnityEngine.Object)player, default_spawnpoint.position, default_spawnpoint.rotation);
+                UnityEngine.Object.Instantiate(player, default_spawnpoint.position, default_spawnpoint.rotation);
             }
 
-            else UnityEngine.MonoBehaviour.print((object)"Batatas");
+            else UnityEngine.MonoBehaviour.print("Batatas");
 
         }
     }

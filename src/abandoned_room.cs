@@ -22,8 +22,7 @@ public class abandoned_room : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnTriggerStay(UnityEngine.Collider col)
 	{
-		bool has_key = true;
-		if (col.gameObject.tag == "Player" && MySingleton.Instance.Key3 == has_key && !MySingleton.Instance.Maid_first_floor)
+		if (col.gameObject.tag == "Player" && MySingleton.Instance.Key3 && !MySingleton.Instance.Maid_first_floor)
 		{
 			// The flag is set before any wait, so trigger stays during the scare cannot start it
 			// again.

@@ -10,11 +10,10 @@ public class activate_gramophone : MonoBehaviour
 
     public virtual void OnTriggerStay(Collider col)
     {
-	    bool on = true;
 	    if (col.gameObject.tag == "Player")	    
 	    {		    
 		    // The prompt and the toggle only work once Key3 is set.
-		    if (MySingleton.Instance.Key3 == on)	    
+		    if (MySingleton.Instance.Key3)
 		    {	
 			    guitext.enabled = true;
 			    // Puts the prompt below the screen centre, at 40 percent of the screen height

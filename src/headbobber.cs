@@ -39,25 +39,21 @@ public class headbobber : MonoBehaviour
         	totalAxes = Mathf.Clamp (totalAxes, 0.0f, 1.0f);
         	// Scaled by input clamped to 1: amount 0.2, full input and sin 1 give x 2.2, y 1.8.
         	translateChange = totalAxes * translateChange;
-        	var localPosition = midpointx + translateChange;
 			Vector3 positionx = transform.localPosition;
-			positionx.x = localPosition;
+			positionx.x = midpointx + translateChange;
 			transform.localPosition = positionx;
 			
-			var localPositiony = midpointy - translateChange;
 			Vector3 positiony = transform.localPosition;
-        	positiony.y = localPositiony;
+        	positiony.y = midpointy - translateChange;
 			transform.localPosition = positiony;
     	} 
     	else {
-            var localPosition = midpointx;
 			Vector3 positionx = transform.localPosition;
-			positionx.x = localPosition;
+			positionx.x = midpointx;
 			transform.localPosition = positionx;
 			
-			var localPositiony = midpointy;
 			Vector3 positiony = transform.localPosition;
-        	positiony.y = localPositiony;
+        	positiony.y = midpointy;
 			transform.localPosition = positiony;
     	}
 	}

@@ -352,26 +352,25 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void change_qual()
 	{
-		int _switch234 = quality;
-		if (_switch234 == 0)
+		if (quality == 0)
 		{
 			text3d_2.text = "Low";
 		}
 		else
 		{
-			if (_switch234 == 1)
+			if (quality == 1)
 			{
 				text3d_2.text = "Medium";
 			}
 			else
 			{
-				if (_switch234 == 2)
+				if (quality == 2)
 				{
 					text3d_2.text = "High";
 				}
 				else
 				{
-					if (_switch234 == 3)
+					if (quality == 3)
 					{
 						text3d_2.text = "Very High";
 					}
@@ -386,8 +385,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void change_reso()
 	{
-		int _switch265 = resolution;
-		if (_switch265 == 0)
+		if (resolution == 0)
 		{
 			if (MySingleton.Instance.Full_screen)
 			{
@@ -401,7 +399,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			if (_switch265 == 1)
+			if (resolution == 1)
 			{
 				if (MySingleton.Instance.Full_screen)
 				{
@@ -415,7 +413,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				if (_switch265 == 2)
+				if (resolution == 2)
 				{
 					if (MySingleton.Instance.Full_screen)
 					{
@@ -429,7 +427,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					if (_switch265 == 3)
+					if (resolution == 3)
 					{
 						if (MySingleton.Instance.Full_screen)
 						{
@@ -443,7 +441,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 					}
 					else
 					{
-						if (_switch265 == 4)
+						if (resolution == 4)
 						{
 							if (MySingleton.Instance.Full_screen)
 							{
@@ -457,7 +455,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 						}
 						else
 						{
-							if (_switch265 == 5)
+							if (resolution == 5)
 							{
 								if (MySingleton.Instance.Full_screen)
 								{
@@ -471,7 +469,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 							}
 							else
 							{
-								if (_switch265 == 6)
+								if (resolution == 6)
 								{
 									if (MySingleton.Instance.Full_screen)
 									{
@@ -485,7 +483,7 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 								}
 								else
 								{
-									if (_switch265 == 7)
+									if (resolution == 7)
 									{
 										if (MySingleton.Instance.Full_screen)
 										{

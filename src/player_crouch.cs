@@ -42,9 +42,8 @@ public class player_crouch : UnityEngine.MonoBehaviour
         this.ch.height = UnityEngine.Mathf.Lerp(this.ch.height, newHeight, 5 * UnityEngine.Time.deltaTime);
         // Moves the body by half the height change so its bottom stays in place: shrinking by 0.2
         // lowers y by 0.1.
-        float adjust = this.tr.position.y + (this.ch.height - oldHeight) / 2;
         UnityEngine.Vector3 position = this.tr.position;
-        position.y = adjust;
+        position.y += (this.ch.height - oldHeight) / 2;
         this.tr.position = position;
     }
 

@@ -27,9 +27,7 @@ public class wake_up_player : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator Start()
     {
 
-        bool yes = true;
-
-        if (MySingleton.Instance.Faint == yes)
+        if (MySingleton.Instance.Faint)
         {
 
             UnityEngine.Vector3 pos;
@@ -55,7 +53,7 @@ public class wake_up_player : UnityEngine.MonoBehaviour
             UnityEngine.Object.Instantiate(gm.transform, wake_pos, wake_rot);
 
             // Waking up always leaves the lantern off.
-            if (MySingleton.Instance.Lantern_on == yes)
+            if (MySingleton.Instance.Lantern_on)
             {
 
                 MySingleton.Instance.Lantern_on = false;

@@ -50,8 +50,8 @@ public class Flashlight : UnityEngine.MonoBehaviour
 		}
 		// Range 7 and intensity 0.4 are the eyes-adapted values with the light off; switching on
 		// drops them to 5 and 0.2.
-		eyes_adapt.range = 7;
-		eyes_adapt.intensity = 0.4f;
+		eyes_adapt.range = maxRange;
+		eyes_adapt.intensity = maxIntensity;
 		guitext = (UnityEngine.GUIText) UnityEngine.Object.FindObjectOfType(typeof(UnityEngine.GUIText));
 	}
 
@@ -67,8 +67,8 @@ public class Flashlight : UnityEngine.MonoBehaviour
 			flashlight.animation.CrossFade("toggle_flashlight");
 			audio.Play();
 			MySingleton.Instance.Lantern_on = false;
-			eyes_adapt.range = 7;
-			eyes_adapt.intensity = 0.4f;
+			eyes_adapt.range = maxRange;
+			eyes_adapt.intensity = maxIntensity;
 			// Each toggle starts a new coroutine. The old one's loop depends on turnedOn, so it
 			// exits on its next check.
 			StartCoroutine_Auto(recharge());
@@ -80,8 +80,8 @@ public class Flashlight : UnityEngine.MonoBehaviour
 			flashlight.animation.CrossFade("toggle_flashlight");
 			audio.Play();
 			MySingleton.Instance.Lantern_on = true;
-			eyes_adapt.range = 5;
-			eyes_adapt.intensity = 0.2f;
+			eyes_adapt.range = minRange;
+			eyes_adapt.intensity = minIntensity;
 			StartCoroutine_Auto(TurnOnAndDrainEnergy());
 		}
 	}
@@ -108,8 +108,8 @@ public class Flashlight : UnityEngine.MonoBehaviour
 				flashlight.animation["toggle_flashlight"].time = flashlight.animation["toggle_flashlight"].length;
 				flashlight.animation.CrossFade("toggle_flashlight");
 				audio2.Play();
-				eyes_adapt.range = 7;
-				eyes_adapt.intensity = 0.4f;
+				eyes_adapt.range = maxRange;
+				eyes_adapt.intensity = maxIntensity;
 				lightSource.enabled = false;
 				lightSource2.enabled = false;
 				guitext.pixelOffset = new UnityEngine.Vector2(0, - (UnityEngine.Screen.height / 2.5f));

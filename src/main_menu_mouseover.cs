@@ -81,13 +81,13 @@ public class main_menu_mouseover : UnityEngine.MonoBehaviour
 			theReader.Close();
 			// Splits on '\n' only. A trailing '\r' is still accepted, because bool.Parse and
 			// int.Parse ignore surrounding whitespace.
-			string[] rightResult = read.Split('\n');
-			UnityEngine.Debug.Log(rightResult[0]);
-			MySingleton.Instance.Full_screen = bool.Parse(rightResult[0]);
-			UnityEngine.Debug.Log(rightResult[1]);
-			MySingleton.Instance.Quality = int.Parse(rightResult[1]);
-			UnityEngine.Debug.Log(rightResult[2]);
-			MySingleton.Instance.Reso = int.Parse(rightResult[2]);
+			string[] lines = read.Split('\n');
+			UnityEngine.Debug.Log(lines[0]);
+			MySingleton.Instance.Full_screen = bool.Parse(lines[0]);
+			UnityEngine.Debug.Log(lines[1]);
+			MySingleton.Instance.Quality = int.Parse(lines[1]);
+			UnityEngine.Debug.Log(lines[2]);
+			MySingleton.Instance.Reso = int.Parse(lines[2]);
 		}
 		catch (System.Exception e)
 		{

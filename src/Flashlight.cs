@@ -71,7 +71,7 @@ public class Flashlight : UnityEngine.MonoBehaviour
 			eyes_adapt.intensity = maxIntensity;
 			// Each toggle starts a new coroutine. The old one's loop depends on turnedOn, so it
 			// exits on its next check.
-			StartCoroutine_Auto(recharge());
+			StartCoroutine(recharge());
 		}
 		else
 		{
@@ -82,7 +82,7 @@ public class Flashlight : UnityEngine.MonoBehaviour
 			MySingleton.Instance.Lantern_on = true;
 			eyes_adapt.range = minRange;
 			eyes_adapt.intensity = minIntensity;
-			StartCoroutine_Auto(TurnOnAndDrainEnergy());
+			StartCoroutine(TurnOnAndDrainEnergy());
 		}
 	}
 
@@ -97,10 +97,10 @@ public class Flashlight : UnityEngine.MonoBehaviour
 			energy -= drainSpeed * UnityEngine.Time.deltaTime;
 			// A fresh flicker coroutine starts every frame. It keeps the flashflicker components
 			// on only while energy is above 0 and below 30.
-			StartCoroutine_Auto(flicker());
+			StartCoroutine(flicker());
 			if (MySingleton.Instance.On_fear)
 			{
-				StartCoroutine_Auto(flicker_scare());
+				StartCoroutine(flicker_scare());
 			}
 			if (energy <= 0)
 			{
@@ -121,7 +121,7 @@ public class Flashlight : UnityEngine.MonoBehaviour
 				guitext.enabled = false;
 				// The lantern counts as off from here, or recharge would not run.
 				turnedOn = false;
-				StartCoroutine_Auto(recharge());
+				StartCoroutine(recharge());
 			}
 			yield return null;
 		}

@@ -48,8 +48,8 @@ public class Flashlight : UnityEngine.MonoBehaviour
 		{
 			turnedOn = false;
 		}
-		// Range 7 and intensity 0.4 are the eyes-adapted values with the light off; switching on
-		// drops them to 5 and 0.2.
+		// maxRange and maxIntensity (7 and 0.4) are the eyes-adapted values with the light off;
+		// switching on drops them to minRange and minIntensity (5 and 0.2).
 		eyes_adapt.range = maxRange;
 		eyes_adapt.intensity = maxIntensity;
 		guitext = (UnityEngine.GUIText) UnityEngine.Object.FindObjectOfType(typeof(UnityEngine.GUIText));
